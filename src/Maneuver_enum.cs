@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Acro maneuvers the pilot can fly.
+/// </summary>
+public enum  Maneuver_enum  {Infinity,Sat,Heli,Misty,Wingover,Looping}
