@@ -3,4 +3,4 @@ using UnityEngine;
 /// <summary>
 /// Camera views the player can choose between.
 /// </summary>
-public enum CameramodeEnum  {Followcam,Egocam,ThirdPersonCam}
+public enum CameramodeEnum  {FollowCam,Egocam,ThirdPersonCam}

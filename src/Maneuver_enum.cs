@@ -3,4 +3,4 @@ using UnityEngine;
 /// <summary>
 /// Acro maneuvers the pilot can fly.
 /// </summary>
-public enum  Maneuver_enum  {Infinity,Sat,Heli,Misty,Wingover,Looping}
+public enum  Maneuver_enum  {None,Infinity,Sat,Heli,Misty,Wingover,Looping}
