@@ -41,6 +41,12 @@ public class FlightTests {
 		Assert.True (l.Harness.activeSelf && vario.PlayVarioSound);
 		Assert.False (l.ParaMotor.activeSelf || l.Smoke.activeSelf);
 		Assert.Equal (10, Play.Body (l.WingCenter).drag);
+		// XC steers with 550 and damps tilt to 0.3.
+		CrossPlatformInputManager.SetAxis ("Left_Brake", -1);
+		Input.acceleration = new Vector3 (1, 0, 0);
+		Engine.Step ();
+		Assert.Equal (-550 * 0.02f * 0.02f, Play.Body (l.WingLeft).velocity.z, 5);
+		Assert.Equal (-0.35f * 0.3f * 20 * 0.02f, Play.Body (l.Pilot).velocity.x, 5);
 		l.Player.ChangeGliderNormal ();
 		Assert.Equal (12, Play.Body (l.WingCenter).drag);
 		Assert.False (l.Harness.activeSelf);
