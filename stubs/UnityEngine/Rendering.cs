@@ -21,10 +21,7 @@ namespace UnityEngine {
 		/// <summary>
 		/// This renderer's own material, made on first use.
 		/// </summary>
-		public Material material {
-			get { return own ?? (own = new Material ()); }
-			set { own = value; }
-		}
+		public Material material { get { return own ?? (own = new Material ()); } }
 	}
 
 	public class SkinnedMeshRenderer : Renderer {
