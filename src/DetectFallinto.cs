@@ -13,6 +13,8 @@ public class DetectFallinto : MonoBehaviour {
 	public GameObject Fallinto2;
 	private float TimeEntered;
 	private float TimePassed;
+	// Set on entering Fallinto1, cleared once that entry is older than MaxTime+1.
+	private bool Entered;
 
 
 
@@ -29,6 +31,7 @@ public class DetectFallinto : MonoBehaviour {
 		if (col.gameObject.name == Fallinto1.gameObject.name) {	
 
 			TimeEntered = Time.time;
+			Entered = true;
 		
 		}
 		
@@ -39,7 +42,7 @@ public class DetectFallinto : MonoBehaviour {
 
 
 		// Staying in Fallinto2 also counts, but the timer starts only on entering Fallinto1.
-		if (col.gameObject.name == Fallinto1.gameObject.name ||  col.gameObject.name == Fallinto2.gameObject.name) {	
+		if (Entered && (col.gameObject.name == Fallinto1.gameObject.name ||  col.gameObject.name == Fallinto2.gameObject.name)) {	
 
 		
 			TimePassed = Time.time - TimeEntered;
@@ -68,6 +71,7 @@ public class DetectFallinto : MonoBehaviour {
 		if (Time.time - TimeEntered > MaxTime+1) {
 
 			TimePassed = 0;
+			Entered = false;
 		}
 	}
 }

@@ -17,7 +17,7 @@ public class LoadingScreen : MonoBehaviour {
 	public float RotatingSpeed = 2;
 
 	/// <summary>
-	/// IsLoading drops back to false before the asynchronous sign-in returns.
+	/// IsLoading stays set until the board opens or the asynchronous sign-in fails.
 	/// </summary>
 	public void  ShowLeaderboard (string BoardID) {
 	
@@ -25,10 +25,12 @@ public class LoadingScreen : MonoBehaviour {
 
 		if (Social.localUser.authenticated) {
 			GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI (BoardID);
+			IsLoading = false;
 
 		} else {
 			
 		Social.localUser.Authenticate ((bool success) => {
+				IsLoading = false;
 
 				if(success){
 				GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI (BoardID);
@@ -42,7 +44,6 @@ public class LoadingScreen : MonoBehaviour {
 
 
 		}
-		IsLoading = false;
 	}
 
 

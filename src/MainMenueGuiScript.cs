@@ -17,6 +17,8 @@ public class MainMenueGuiScript : MonoBehaviour {
 
 	public bool PlayerLoggedIn;
 	public GameObject FullVersionButton;
+	// Runs once the sign-in that CheckGoogleGamesLogin started has succeeded.
+	private System.Action AfterLogIn;
 
 	void Start()
 	{
@@ -37,10 +39,13 @@ public class MainMenueGuiScript : MonoBehaviour {
 	{
 
 	}
-	void CheckGoogleGamesLogin(){
+	void CheckGoogleGamesLogin(System.Action then){
 
 		if (PlayerLoggedIn != true) {
+			AfterLogIn = then;
 			LogInGooglePlay ();
+		} else {
+			then ();
 		}
 	}
 
@@ -72,10 +77,12 @@ public class MainMenueGuiScript : MonoBehaviour {
 			if(success){
 				PlayerLoggedIn = true;
 				Debug.Log("logged in");
+				if (AfterLogIn != null) AfterLogIn ();
 			}else{
 				PlayerLoggedIn = false;
 				Debug.Log("not logged in");
 			}
+			AfterLogIn = null;
 			
 		});
 
@@ -92,17 +99,15 @@ public class MainMenueGuiScript : MonoBehaviour {
 	public void ShowLeaderBoards (){
 
 		
-		// Sign-in is asynchronous, so the board may open before it completes.
-		CheckGoogleGamesLogin ();
-		Social.ShowLeaderboardUI ();
+		// Sign-in is asynchronous, so the board opens once it has completed.
+		CheckGoogleGamesLogin (Social.ShowLeaderboardUI);
 	}
 
 
 	public void ShowLeaderBoardPPGNr1 (){
 
 	
-		CheckGoogleGamesLogin ();
-		GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI ("YOUR_LEADERBOARD_ID");
+		CheckGoogleGamesLogin (() => GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI ("YOUR_LEADERBOARD_ID"));
 	}
 
 }

@@ -63,6 +63,13 @@ public class FlightTests {
 	public void CollapseAfterMaxTimeCrashesUntilReserveAndRecovery () {
 		FlightLevel l = Play.Flying ();
 		Rigidbody wing = Play.Body (l.WingCenter), pilot = Play.Body (l.Pilot);
+		// Staying with no entry into Fallinto1, or with one older than MaxTime + 1, is no collapse.
+		Engine.Step (80);
+		Play.Touch (l.Detector, l.Fallinto2, "OnTriggerStay");
+		Play.Touch (l.Detector, l.Fallinto1);
+		Engine.Step (130);
+		Play.Touch (l.Detector, l.Fallinto2, "OnTriggerStay");
+		Assert.False (l.Detector.FuckUp);
 		Play.Touch (l.Detector, l.Fallinto1);
 		for (int i = 0; i < 70; i++) {
 			Engine.Step ();
