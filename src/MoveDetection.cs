@@ -20,8 +20,7 @@ public class MoveDetection : MonoBehaviour {
 		// gates.
 		if (Maneuver == Maneuver_enum.None) {
 
-			Quaternion qNeu = Quaternion.AngleAxis (Player.transform.localEulerAngles.y, Vector3.up);
-			transform.rotation = qNeu;
+			transform.rotation = Quaternion.AngleAxis (Player.transform.localEulerAngles.y, Vector3.up);
 
 		}
 

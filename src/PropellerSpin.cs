@@ -23,6 +23,6 @@ public class PropellerSpin : MonoBehaviour
 		transform.Rotate (Vector3.up * (PropSpeed + 2000 * Power));
 
 		// Pitch is 1 at idle and rises up to 2.5 at full power in either direction.
-		PropellerSound.pitch = IDLEPitch + Mathf.Abs(Power * (1.5f));
+		PropellerSound.pitch = IDLEPitch + Mathf.Abs(Power * 1.5f);
 	}
 }

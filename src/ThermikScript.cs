@@ -30,7 +30,7 @@ public class ThermikScript : MonoBehaviour
 
             // Lift falls by 0.05 per unit of horizontal distance, and height is ignored. For
             // example, strength 2 at 20 units gives 1, and beyond 40 units the force points down.
-            ThermalDamp = (float)distance * 0.05f;
+            ThermalDamp = distance * 0.05f;
             Wing_Center_RigidBody.AddForce(Vector3.up * (ThermalStrength - ThermalDamp));
 
         }
