@@ -47,10 +47,10 @@ public class AnimationScript : MonoBehaviour {
 
 		// Brake axes run negative when pulled, so -100 maps a full pull of -1 to a blend weight of
 		// 100.
-		float R1 = CrossPlatformInputManager.GetAxis("Left_Brake")*-100;
-		float R2 = CrossPlatformInputManager.GetAxis ("Right_Brake") * -100;
-		SkinMeshRenderer_Gleitschirm.SetBlendShapeWeight (0,R1);
-		SkinMeshRenderer_Gleitschirm.SetBlendShapeWeight (1,R2);
+		float LeftBrakeWeight = CrossPlatformInputManager.GetAxis("Left_Brake")*-100;
+		float RightBrakeWeight = CrossPlatformInputManager.GetAxis ("Right_Brake") * -100;
+		SkinMeshRenderer_Gleitschirm.SetBlendShapeWeight (0,LeftBrakeWeight);
+		SkinMeshRenderer_Gleitschirm.SetBlendShapeWeight (1,RightBrakeWeight);
 
 		//Infinty Anim
 		if (DetectInfinityScript.InfinityAnim && InfinityAnim <= 100) {

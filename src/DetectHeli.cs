@@ -17,7 +17,7 @@ public class DetectHeli : MonoBehaviour {
 	private bool b_2;
 	private bool b_3;
 	private bool b_4;
-	private float Time_Passed;
+	private float Time_Entered;
 
 
 	void Reset(){
@@ -49,7 +49,7 @@ public class DetectHeli : MonoBehaviour {
 			// Entering the first gate restarts the 2.5 second window that Update enforces.
 			if (col.gameObject.name == Heli1.gameObject.name) {	
 				b_1 = true;
-				Time_Passed = Time.time;
+				Time_Entered = Time.time;
 			}
 
 			// Crossing a gate out of order drops all progress and the count.
@@ -88,7 +88,7 @@ public class DetectHeli : MonoBehaviour {
 
 			if (col.gameObject.name == Heli4.gameObject.name) {	
 				b_4 = true;
-				Time_Passed = Time.time;
+				Time_Entered = Time.time;
 			}
 
 			if (col.gameObject.name == Heli3.gameObject.name) {	
@@ -141,7 +141,7 @@ public class DetectHeli : MonoBehaviour {
 		}
 
 		// More than 2.5 s since the last start gate clears the chain and the count.
-		if(Time.time - Time_Passed>2.5){
+		if(Time.time - Time_Entered>2.5){
 			Reset ();
 		}
 	}

@@ -19,7 +19,7 @@ public class DetectInfinity : MonoBehaviour {
 	private bool b_front;
 	private bool b_bot;
 	private bool b_back;
-	private float Time_Passed;
+	private float Time_Entered;
 	public bool InfinityAnim;
 
 	void Reset(){
@@ -49,7 +49,7 @@ public class DetectInfinity : MonoBehaviour {
 			b_top = true;
 			// A new Top contact ends the animation and restarts the timing window.
 			InfinityAnim = false;
-			Time_Passed = Time.time;
+			Time_Entered = Time.time;
 		}
 		if (col.gameObject.name == Front.gameObject.name) {	
 			if (b_top) {
@@ -96,7 +96,7 @@ public class DetectInfinity : MonoBehaviour {
 		}
 
 		// More than 2.5 s without a Top contact resets everything.
-		if(Time.time - Time_Passed>2.5){
+		if(Time.time - Time_Entered>2.5){
 			Reset ();
 		}
 	

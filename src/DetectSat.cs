@@ -17,7 +17,7 @@ public class DetectSat : MonoBehaviour {
 	private bool b_2;
 	private bool b_3;
 	private bool b_4;
-	private float Time_Passed;
+	private float Time_Entered;
 
 	private Direction Dir;
 
@@ -50,7 +50,7 @@ public class DetectSat : MonoBehaviour {
 
 			if (col.gameObject.name == Sat1.gameObject.name) {	
 				b_1 = true;
-				Time_Passed = Time.time;
+				Time_Entered = Time.time;
 			}
 
 
@@ -87,7 +87,7 @@ public class DetectSat : MonoBehaviour {
 
 			if (col.gameObject.name == Sat4.gameObject.name) {	
 				b_4 = true;
-				Time_Passed = Time.time;
+				Time_Entered = Time.time;
 			}
 
 			if (col.gameObject.name == Sat3.gameObject.name) {	
@@ -139,7 +139,7 @@ public class DetectSat : MonoBehaviour {
 		}
 
 		// Reset also clears Dir, so the label falls back to "R".
-		if(Time.time - Time_Passed>2.5){
+		if(Time.time - Time_Entered>2.5){
 			Reset ();
 		}
 	}

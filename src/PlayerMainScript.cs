@@ -190,11 +190,11 @@ public class PlayerMainScript : MonoBehaviour
 	{
 		// Only a negative dot, the wing tilted past horizontal, adds downward force; upright wings
 		// get none.
-		float up_dot_upForwardJ = (Vector3.Dot (Vector3.up, Wing_Center_RigidBody.transform.up));
-		if (up_dot_upForwardJ > 0)
-			up_dot_upForwardJ = 0;
+		float up_dot_wingUp = Vector3.Dot (Vector3.up, Wing_Center_RigidBody.transform.up);
+		if (up_dot_wingUp > 0)
+			up_dot_wingUp = 0;
 
-		Wing_Center_RigidBody.AddForce (Wing_Center_RigidBody.transform.forward * Speed * Time.deltaTime + Vector3.up * up_dot_upForwardJ * 25, ForceMode.Force);
+		Wing_Center_RigidBody.AddForce (Wing_Center_RigidBody.transform.forward * Speed * Time.deltaTime + Vector3.up * up_dot_wingUp * 25, ForceMode.Force);
 	}
 
 	private void PlayerStearing(float left, float right)

@@ -116,12 +116,12 @@ public class PylonRaceController : MonoBehaviour {
 
 		// Hours use one digit, so runs of 10 hours or more show extra digits.
 		TimeSpan t = TimeSpan.FromMilliseconds (Rennzeit * 1000);
-		string answer = string.Format("{0:D1} {1:D2} {2:D2} {3:D3}", t.Hours, t.Minutes, t.Seconds, t.Milliseconds);
+		string compInfoTimeStr = string.Format("{0:D1} {1:D2} {2:D2} {3:D3}", t.Hours, t.Minutes, t.Seconds, t.Milliseconds);
 
 		// Kept for the goal message, which uses the string from the last LateUpdate.
 		timeFormatStr = string.Format ("{0:D1}h {1:D2}m {2:D2}s {3:D3}ms", t.Hours, t.Minutes, t.Seconds, t.Milliseconds);
 
-		TxtMgrCompInfoTime.input.text = answer;
+		TxtMgrCompInfoTime.input.text = compInfoTimeStr;
 	}
 
 	public void Respawn()

@@ -8,8 +8,8 @@ public class VarioScript : MonoBehaviour
     public GameObject VarioTextGO;
     public AudioClip Beep;
     private float OldAltitude = 0;
-    private float Sinkrate = 0;
-    private string SinkrateStr;
+    private float ClimbRate = 0;
+    private string ClimbRateStr;
     private string AltitudeStr;
     private TextManager TextManagerScript;
     private float nextBeep;
@@ -22,11 +22,11 @@ public class VarioScript : MonoBehaviour
 
     void PlayBeep()
     {
-        if (PlayVarioSound && Sinkrate > 0 && Time.time > nextBeep)
+        if (PlayVarioSound && ClimbRate > 0 && Time.time > nextBeep)
         {
             // Beeps only while climbing, and faster as the climb grows. At 2 m/s the gap is 0.6 s,
             // and at 8 m/s or more it reaches zero.
-            nextBeep = Time.time + (0.8f - (Sinkrate * 0.1f));
+            nextBeep = Time.time + (0.8f - (ClimbRate * 0.1f));
             AudioSource.PlayClipAtPoint(Beep, Player.transform.position);
         }
     }
@@ -34,11 +34,11 @@ public class VarioScript : MonoBehaviour
     void FixedUpdate()
     {
         // Positive means climbing. The first step measures from 0, so it can spike.
-        Sinkrate = (Player.transform.position.y - OldAltitude) / Time.deltaTime;
+        ClimbRate = (Player.transform.position.y - OldAltitude) / Time.deltaTime;
         OldAltitude = Player.transform.position.y;
-        SinkrateStr = Sinkrate.ToString("f1");
+        ClimbRateStr = ClimbRate.ToString("f1");
         AltitudeStr = Player.transform.position.y.ToString("f0");
-        TextManagerScript.input.text = SinkrateStr + "\n" + AltitudeStr;
+        TextManagerScript.input.text = ClimbRateStr + "\n" + AltitudeStr;
         PlayBeep();
     }
 
