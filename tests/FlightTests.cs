@@ -16,13 +16,13 @@ public class FlightTests {
 		wing.velocity = new Vector3 (0, 0, 10);
 		Engine.Step ();
 		// Push 5000 and 10 forward, lift 90 × airspeed and 13 up, against gravity and drag 12, one step.
-		Assert.Equal ((10 + (100 + 10) * 0.02f) * 0.76f, wing.velocity.z, 4);
-		Assert.Equal ((18 + 13 - 9.81f) * 0.02f * 0.76f, wing.velocity.y, 4);
+		Assert.Equal ((10 + (100 + 10) * Engine.FrameTime) * 0.76f, wing.velocity.z, 4);
+		Assert.Equal ((18 + 13 - 9.81f) * Engine.FrameTime * 0.76f, wing.velocity.y, 4);
 		// Normal steering 500 for one step: a full brake and a half one, cubed.
-		Assert.Equal (-500 * 0.02f * 0.02f, Play.Body (l.WingRight).velocity.z, 5);
-		Assert.Equal (-0.125f * 500 * 0.02f * 0.02f, Play.Body (l.WingLeft).velocity.z, 5);
+		Assert.Equal (-500 * Engine.FrameTime * Engine.FrameTime, Play.Body (l.WingRight).velocity.z, 5);
+		Assert.Equal (-0.125f * 500 * Engine.FrameTime * Engine.FrameTime, Play.Body (l.WingLeft).velocity.z, 5);
 		// Tilt clamped to 0.35 and damped to 0.2 for the Normal wing.
-		Assert.Equal (-0.35f * 0.2f * 20 * 0.02f, pilot.velocity.x, 4);
+		Assert.Equal (-0.35f * 0.2f * 20 * Engine.FrameTime, pilot.velocity.x, 4);
 		Assert.True (pilot.transform.localEulerAngles.y > 0);
 		Assert.Equal (0, pilot.velocity.z);
 
@@ -45,8 +45,8 @@ public class FlightTests {
 		CrossPlatformInputManager.SetAxis ("Left_Brake", -1);
 		Input.acceleration = new Vector3 (1, 0, 0);
 		Engine.Step ();
-		Assert.Equal (-550 * 0.02f * 0.02f, Play.Body (l.WingLeft).velocity.z, 5);
-		Assert.Equal (-0.35f * 0.3f * 20 * 0.02f, Play.Body (l.Pilot).velocity.x, 5);
+		Assert.Equal (-550 * Engine.FrameTime * Engine.FrameTime, Play.Body (l.WingLeft).velocity.z, 5);
+		Assert.Equal (-0.35f * 0.3f * 20 * Engine.FrameTime, Play.Body (l.Pilot).velocity.x, 5);
 		l.Player.ChangeGliderNormal ();
 		Assert.Equal (12, Play.Body (l.WingCenter).drag);
 		Assert.False (l.Harness.activeSelf);
@@ -302,8 +302,8 @@ public class FlightTests {
 		Play.Touch (ridge, wing, "OnTriggerStay");
 		Engine.Step ();
 		// Thermal 2 - 0.05 × 20 plus ridge 3, for one step; wind 3 × 2 sideways, for two.
-		Assert.Equal (4 * 0.02f, body.velocity.y, 4);
-		Assert.Equal (-6 * 0.04f, body.velocity.x, 4);
+		Assert.Equal (4 * Engine.FrameTime, body.velocity.y, 4);
+		Assert.Equal (-6 * 2 * Engine.FrameTime, body.velocity.x, 4);
 		Assert.Equal (0, body.velocity.z, 4);
 	}
 
